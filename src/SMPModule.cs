@@ -1,0 +1,20 @@
+using UnityEngine;
+
+using Pi;
+
+[IndexService(typeof(IAppStoreTool), "Audio", "SMPBridge")]
+public class SMPModule : PiModule {
+	public SMPModule() : base() {
+	}
+
+	#region implemented abstract members of PiModule
+	/// <summary>
+	/// Registers the SoundManager adapter as the IAudio service.
+	/// </summary>
+	public override void Initialize(){
+		IAudio audio = new SMPAudioAdapter ();
+		G.Services.AddService(typeof(IAudio), audio);
+	}
+	#endregion
+	
+}
