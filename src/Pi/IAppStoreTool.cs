@@ -1,0 +1,5 @@
+namespace Pi {
+	public interface IAppStoreTool {
+		string GetAppUrl();
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Pi {
+	public class PiActivity : MonoBehaviour {
+		public virtual void OnStop() {
+		}
+	}
+}

@@ -1,0 +1,5 @@
+namespace Pi {
+	public abstract class PiModule {
+		public abstract void Initialize();
+	}
+}

@@ -1,0 +1,5 @@
+namespace Pi {
+	public class PiSetting {
+		public string AndroidBundleIdentifier;
+	}
+}
