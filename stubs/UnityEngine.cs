@@ -91,6 +91,7 @@ namespace UnityEngine {
 		public static void LoadLevel(string name) {
 			foreach (GameObject g in GameObject.Scene.ToList()) Object.Destroy(g);
 			loadedLevelName = name;
+			loading = null;
 		}
 
 		public static void OpenURL(string url) {
@@ -99,16 +100,16 @@ namespace UnityEngine {
 
 		public static void PlayFrame() {
 			GUI.Drawn.Clear();
-			foreach (MonoBehaviour b in Live()) b.Step();
-			foreach (MonoBehaviour b in Live().Where(b => !b.started)) {
+			foreach (MonoBehaviour b in Behaviours()) b.Step();
+			foreach (MonoBehaviour b in Behaviours().Where(b => !b.started)) {
 				b.started = true;
 				b.Send("Start");
 			}
-			foreach (MonoBehaviour b in Live()) b.Send("OnGUI");
+			foreach (MonoBehaviour b in Behaviours()) b.Send("OnGUI");
 			if (loading != null && loading.allowSceneActivation) LoadLevel(loading.scene);
 		}
 
-		static List<MonoBehaviour> Live() {
+		static List<MonoBehaviour> Behaviours() {
 			return GameObject.Scene.SelectMany(g => g.Components).Where(b => b.Live).ToList();
 		}
 	}
