@@ -2,7 +2,7 @@ using UnityEngine;
 
 using Pi;
 
-[IndexService(typeof(IAppStoreTool), "Audio", "SMPBridge")]
+[IndexService(typeof(IAudio), "Audio", "SMPBridge")]
 public class SMPModule : PiModule {
 	public SMPModule() : base() {
 	}

@@ -83,6 +83,7 @@ public class Updater : MonoBehaviour {
 			}
 		}
 		
+		www.Dispose();
 		www = null;
 		progress.Unlock (this);
 	}

@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Net.Http;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace UnityEngine {
@@ -143,8 +144,9 @@ namespace UnityEngine {
 	}
 
 	/// <summary>Fetches a URL in the background; requests go to Host, where set, with the URL's own path and query.</summary>
-	public class WWW {
+	public class WWW : IDisposable {
 		static readonly HttpClient http = new HttpClient();
+		readonly CancellationTokenSource cancel = new CancellationTokenSource();
 		public static string Host;
 		readonly Task fetch;
 		public string error, text;
@@ -157,13 +159,17 @@ namespace UnityEngine {
 
 		async Task Fetch(Uri uri) {
 			try {
-				HttpResponseMessage response = await http.GetAsync(uri);
-				if (response.IsSuccessStatusCode) text = await response.Content.ReadAsStringAsync();
+				HttpResponseMessage response = await http.GetAsync(uri, cancel.Token);
+				if (response.IsSuccessStatusCode) text = await response.Content.ReadAsStringAsync(cancel.Token);
 				else error = (int)response.StatusCode + " " + response.ReasonPhrase;
 			}
 			catch (Exception e) {
 				error = e.Message;
 			}
+		}
+
+		public void Dispose() {
+			cancel.Cancel();
 		}
 	}
 
