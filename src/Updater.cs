@@ -34,8 +34,8 @@ public class Updater : MonoBehaviour {
 		PiProgress progress = e.Args as PiProgress;
 		// Hold the scene switch until OnDone unlocks the progress, whatever the outcome.
 		progress.Lock (this);
-		WWW w = new WWW (GetAppDetailUrl());
-		StartCoroutine(WaitForWWW(w, progress));
+		WWW www = new WWW (GetAppDetailUrl());
+		StartCoroutine(WaitForWWW(www, progress));
 	}
 
 	private IEnumerator WaitForWWW(WWW www, PiProgress progress) {
@@ -74,11 +74,11 @@ public class Updater : MonoBehaviour {
 
 			// Some simple verification for version string
 			if (storeVersion.Length >= 1 && char.IsNumber(storeVersion[0]) && storeVersion != BundleVersion) {
-				UpdateVersionActivity a = G.App.GetActivity<UpdateVersionActivity>();
-				a.AppDetailUrl = GetAppDetailUrl();
-				a.StoreVersion = storeVersion;
-				a.LockProgress(progress);
-				G.App.PushActivity(a);
+				UpdateVersionActivity activity = G.App.GetActivity<UpdateVersionActivity>();
+				activity.AppDetailUrl = GetAppDetailUrl();
+				activity.StoreVersion = storeVersion;
+				activity.LockProgress(progress);
+				G.App.PushActivity(activity);
 				Checked = true;
 			}
 		}
